@@ -9,6 +9,7 @@ using System.ComponentModel.Design.Serialization;
 using System.Drawing.Imaging;
 using System.Runtime.CompilerServices;
 using System.Security;
+using RoundedRectangleHelper = VelbeTia.RoundedDrawing.GraphicsExtension;
 
 namespace VelbeTia
 {
