@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Windows.Forms;
 using Xunit;
 
 namespace VelbeTia.Tests
@@ -12,6 +13,25 @@ namespace VelbeTia.Tests
             using (Graphics g = Graphics.FromImage(glyph))
                 g.Clear(color);
             return glyph;
+        }
+
+        /// <summary>
+        /// For a 40x30 button whose hover colours are yellow and whose checked colour is blue.
+        /// </summary>
+        private static void AssertHoverLookOnlyWhileHoveredAndUnchecked(CheckBox button)
+        {
+            using (Bitmap normal = Pixels.Paint(button))
+                Assert.False(Pixels.Near(Color.Yellow, normal.GetPixel(20, 15)));
+            Pixels.Raise(button, "OnMouseEnter", EventArgs.Empty);
+            using (Bitmap hovered = Pixels.Paint(button))
+                Pixels.AssertNear(Color.Yellow, hovered.GetPixel(20, 15));
+            Pixels.Raise(button, "OnClick", EventArgs.Empty);
+            using (Bitmap checkedAndHovered = Pixels.Paint(button))
+                Pixels.AssertNear(Color.Blue, checkedAndHovered.GetPixel(20, 15));
+            Pixels.Raise(button, "OnClick", EventArgs.Empty);
+            Pixels.Raise(button, "OnMouseLeave", EventArgs.Empty);
+            using (Bitmap left = Pixels.Paint(button))
+                Assert.False(Pixels.Near(Color.Yellow, left.GetPixel(20, 15)));
         }
 
         [Fact]
@@ -34,18 +54,7 @@ namespace VelbeTia.Tests
         public void QsCheckButtonShowsTheHoverLookOnlyWhileHoveredAndUnchecked()
         {
             QsCheckButton button = new QsCheckButton { Size = new Size(40, 30), BackColorHover = Color.Yellow, BackColorHover1 = Color.Yellow, BackColorChecked = Color.Blue };
-            using (Bitmap normal = Pixels.Paint(button))
-                Assert.False(Pixels.Near(Color.Yellow, normal.GetPixel(20, 15)));
-            Pixels.Raise(button, "OnMouseEnter", EventArgs.Empty);
-            using (Bitmap hovered = Pixels.Paint(button))
-                Pixels.AssertNear(Color.Yellow, hovered.GetPixel(20, 15));
-            Pixels.Raise(button, "OnClick", EventArgs.Empty);
-            using (Bitmap checkedAndHovered = Pixels.Paint(button))
-                Pixels.AssertNear(Color.Blue, checkedAndHovered.GetPixel(20, 15));
-            Pixels.Raise(button, "OnClick", EventArgs.Empty);
-            Pixels.Raise(button, "OnMouseLeave", EventArgs.Empty);
-            using (Bitmap left = Pixels.Paint(button))
-                Assert.False(Pixels.Near(Color.Yellow, left.GetPixel(20, 15)));
+            AssertHoverLookOnlyWhileHoveredAndUnchecked(button);
         }
 
         [Fact]
@@ -76,18 +85,7 @@ namespace VelbeTia.Tests
         public void QsTcheckButtonShowsTheHoverLookOnlyWhileHoveredAndUnchecked()
         {
             QsTcheckButton button = new QsTcheckButton { Size = new Size(40, 30), BackColorHover = Color.Yellow, BackColorHover1 = Color.Yellow, BackColorChecked = Color.Blue };
-            using (Bitmap normal = Pixels.Paint(button))
-                Assert.False(Pixels.Near(Color.Yellow, normal.GetPixel(20, 15)));
-            Pixels.Raise(button, "OnMouseEnter", EventArgs.Empty);
-            using (Bitmap hovered = Pixels.Paint(button))
-                Pixels.AssertNear(Color.Yellow, hovered.GetPixel(20, 15));
-            Pixels.Raise(button, "OnClick", EventArgs.Empty);
-            using (Bitmap checkedAndHovered = Pixels.Paint(button))
-                Pixels.AssertNear(Color.Blue, checkedAndHovered.GetPixel(20, 15));
-            Pixels.Raise(button, "OnClick", EventArgs.Empty);
-            Pixels.Raise(button, "OnMouseLeave", EventArgs.Empty);
-            using (Bitmap left = Pixels.Paint(button))
-                Assert.False(Pixels.Near(Color.Yellow, left.GetPixel(20, 15)));
+            AssertHoverLookOnlyWhileHoveredAndUnchecked(button);
         }
 
         [Fact]
