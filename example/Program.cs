@@ -80,7 +80,6 @@ namespace VelbeTia.Example
             // middleButton
             //
             this.middleButton.ButtonText = "Middle";
-            this.middleButton.Checked = true;
             this.middleButton.CheckState = CheckState.Checked;
             this.middleButton.CornerBottomLeft = false;
             this.middleButton.CornerBottomRight = false;

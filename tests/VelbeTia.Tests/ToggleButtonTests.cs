@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -86,6 +87,17 @@ namespace VelbeTia.Tests
         {
             QsTcheckButton button = new QsTcheckButton { Size = new Size(40, 30), BackColorHover = Color.Yellow, BackColorHover1 = Color.Yellow, BackColorChecked = Color.Blue };
             AssertHoverLookOnlyWhileHoveredAndUnchecked(button);
+        }
+
+        [Fact]
+        public void TheExampleFormsMiddleButtonStartsWithTheCheckedLook()
+        {
+            using (Form form = new VelbeTia.Example.ExampleForm())
+            {
+                QsTcheckButton middle = form.Controls.OfType<QsFormHead>().Single().Controls.OfType<QsTcheckButton>().Single(b => b.ButtonText == "Middle");
+                using (Bitmap bitmap = Pixels.Paint(middle))
+                    Pixels.AssertNear(middle.BackColorChecked, bitmap.GetPixel(70, 3));
+            }
         }
 
         [Fact]
