@@ -253,7 +253,6 @@ namespace VelbeTia
             // draws is covered by the background fill.
             base.OnPaint(e);
             Draw(e.Graphics);
-            e.Graphics.Dispose();
         }
 
         internal void Draw(Graphics e)

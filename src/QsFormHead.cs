@@ -142,8 +142,6 @@ namespace VelbeTia
             base.OnPaint(e);
 
             OnPaint(e.Graphics);
-            
-            e.Graphics.Dispose();
         }
 
         internal void OnPaint(Graphics e)

@@ -276,7 +276,8 @@ namespace VelbeTia
 					{
 						g.DrawLine(pen, rectangle.Left, rectangle.Top, rectangle.Right, rectangle.Top);
 						g.DrawLine(pen2, rectangle.Left, rectangle.Top, rectangle.Left, rectangle.Bottom);
-						// Separator between the text field and the buttons.
+						// The rectangle runs 20 past the control, so this line lands on its last
+						// column, just right of the buttons, and closes the box.
 						g.DrawLine(pen2, rectangle.Right - (this.btup.Width + 6), rectangle.Top, rectangle.Right - (this.btup.Width + 6), rectangle.Bottom);
 						g.DrawLine(pen3, rectangle.Left, rectangle.Bottom - 1, rectangle.Right - (this.btup.Width + 6), rectangle.Bottom - 1);
 					}
@@ -324,19 +325,24 @@ namespace VelbeTia
 		private void texbox_TextChanged(object sender, EventArgs e)
 		{
 			string text = this.texbox.Text;
+			// A lone minus or separator, as a number is begun, leaves value as it was.
+			double number;
 			if (this.texbox.Text == string.Empty)
 			{
 				this.value = 0f;
 			}
-			else
+			else if (double.TryParse(text, out number))
 			{
-				this.value = (float)Convert.ToDouble(text);
+				this.value = (float)number;
 			}
 			// While disabled the box is hidden, so the greyed value is redrawn at once to follow
 			// the new text.
 			if (!this.Enabled)
 			{
-				this.PaintTexbox(this.CreateGraphics());
+				using (Graphics g = this.CreateGraphics())
+				{
+					this.PaintTexbox(g);
+				}
 			}
 			// Raises this panel's own TextChanged so subscribers see edits made in the inner box.
 			base.OnTextChanged(e);
@@ -347,15 +353,15 @@ namespace VelbeTia
 			Button button = (Button)sender;
 			if (button == this.btup)
 			{
-				// The limit is checked before stepping, so one step can pass it: with maximum 100,
-				// value 99.5 and increment 1, a click gives 100.5 and the next click sets 100.
+				// A step that would pass the limit stops at it: with maximum 100, value 99.5 and
+				// increment 1, a click gives 100.
 				if (this.value >= this.maximum)
 				{
 					this.value = this.maximum;
 				}
 				else
 				{
-					this.value += this.increment;
+					this.value = Math.Min(this.value + this.increment, this.maximum);
 				}
 			}
 			else if (button == this.btdown)
@@ -366,7 +372,7 @@ namespace VelbeTia
 				}
 				else
 				{
-					this.value -= this.increment;
+					this.value = Math.Max(this.value - this.increment, this.minimum);
 				}
 			}
 			// Setting Text raises texbox_TextChanged, which parses the string back into value, so
@@ -380,10 +386,11 @@ namespace VelbeTia
 			string text = this.texbox.Text;
 			// KeyDown fires before the key's character reaches the box, so this parses the text as
 			// it was before the keystroke; empty text leaves value unchanged here, unlike
-			// TextChanged.
-			if (text != "")
+			// TextChanged, and so does a lone minus or separator.
+			double number;
+			if (text != "" && double.TryParse(text, out number))
 			{
-				this.value = (float)Convert.ToDouble(text);
+				this.value = (float)number;
 			}
 			base.OnKeyDown(e);
 		}

@@ -64,8 +64,8 @@ namespace VelbeTia
                 e.FillRectangle(backgroundBrush, toda_a_area);
 
             // The Clip getter returns a copy, which is set back after the tabs are drawn so later
-            // painting keeps the caller's clip.
-            Region regiaoGlobal = e.Clip;
+            // painting keeps the caller's clip, and is then disposed.
+            using (Region regiaoGlobal = e.Clip)
             {
                 Rectangle recsDrawRec = new Rectangle(toda_a_area.Left, toda_a_area.Top, toda_a_area.Width, toda_a_area.Height);
 

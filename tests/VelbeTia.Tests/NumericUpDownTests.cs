@@ -28,6 +28,13 @@ namespace VelbeTia.Tests
         {
             Pixels.Type(Box, "12" + Separator + "5");
             Assert.Equal(12.5f, upDown.Value);
+            // A pasted lone minus or separator is no number yet: value stays, and at the next key too.
+            foreach (string text in new[] { "-", Separator })
+            {
+                Box.Text = text;
+                Pixels.Raise(Box, "OnKeyDown", new KeyEventArgs(Keys.D5));
+                Assert.Equal(12.5f, upDown.Value);
+            }
         }
 
         [Fact]
@@ -86,7 +93,7 @@ namespace VelbeTia.Tests
             Assert.Equal("3", Box.Text);
             Press(true);
             Press(true);
-            Assert.Equal(0f, upDown.Value);
+            Assert.Equal(1f, upDown.Value);
             Press(true);
             Assert.Equal(1f, upDown.Value);
             // The buttons paint their arrow images flat on the controls' grey.
