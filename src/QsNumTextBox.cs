@@ -7,8 +7,8 @@ namespace VelbeTia
 {
 	/// <summary>
 	/// The text field of QsNumericUpDown. It refuses every keystroke that would leave text
-	/// Convert.ToDouble could not read, so its Text is always empty or a number in the current
-	/// culture.
+	/// that could not be read as a number in the current culture. Pasted text is not checked;
+	/// QsNumericUpDown keeps its Value while the text is not a number.
 	/// </summary>
 	public class QsNumTextBox : TextBox
 	{
