@@ -2,14 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using System.Drawing.Text;
-using System.IO.Compression;
-using System.ComponentModel.Design;
-using System.ComponentModel.Design.Serialization;
-using System.Drawing.Imaging;
-using System.Runtime.CompilerServices;
-using System.Security;
-using RoundedRectangleHelper = VelbeTia.RoundedDrawing.GraphicsExtension;
 
 namespace VelbeTia
 {
@@ -23,9 +15,9 @@ namespace VelbeTia
         #region " Variables / Declarations / Properties "
 
         /// <summary>
-        /// Tracks Checked rather than the mouse button; it is set only in OnCheckStateChanged.
+        /// Mirrors Checked; it is set only in OnCheckStateChanged.
         /// </summary>
-        bool mouse_down;
+        bool isChecked;
         /// <summary>
         /// Set by mouse enter and cleared by mouse leave. It selects the hover look only while
         /// unchecked.
@@ -34,19 +26,19 @@ namespace VelbeTia
         /// <summary>
         /// Corner radius handed to the rounded rectangle helper, with a default of 3.
         /// </summary>
-        int r = 3;
-        Color a0 = Color.FromArgb(94, 94, 94);
-        Color a1 = Color.FromArgb(94, 94, 94);
-        Color a2 = Color.FromArgb(90, 90, 90);
-        Color a3 = Color.FromArgb(98, 98, 98);
-        Color a4 = Color.FromArgb(76, 76, 76);
-        Color a5 = Color.FromArgb(73, 73, 73);
-        Color a6 = Color.FromArgb(201, 201, 201);
+        int cornerRadius = 3;
+        Color backColor = Color.FromArgb(94, 94, 94);
+        Color backColor1 = Color.FromArgb(94, 94, 94);
+        Color backColorHover = Color.FromArgb(90, 90, 90);
+        Color backColorHover1 = Color.FromArgb(98, 98, 98);
+        Color backColorChecked = Color.FromArgb(76, 76, 76);
+        Color bordersColor = Color.FromArgb(73, 73, 73);
+        Color foreColor = Color.FromArgb(201, 201, 201);
 
-        bool ac_topLeft = true;
-        bool ac_topRight = true;
-        bool ac_bottomLeft = true;
-        bool ac_bottomRight = true;
+        bool cornerTopLeft = true;
+        bool cornerTopRight = true;
+        bool cornerBottomLeft = true;
+        bool cornerBottomRight = true;
 
         string buttonTextString;
         ContentAlignment buttonTextAlign = ContentAlignment.MiddleCenter;
@@ -57,10 +49,10 @@ namespace VelbeTia
         /// </summary>
         public int CornerRadius
         {
-            get { return r; }
+            get { return cornerRadius; }
             set
             {
-                r = value;
+                cornerRadius = value;
                 this.Invalidate();
             }
         }
@@ -72,24 +64,24 @@ namespace VelbeTia
         /// </summary>
         public override Color BackColor
         {
-            get { return a0; }
+            get { return backColor; }
             set
             {
-                a0 = value;
+                backColor = value;
                 this.Invalidate();
             }
         }
 
         /// <summary>
         /// Kept in a field of this class, like BackColor. It is used only as the caption colour in
-        /// Label_Material.
+        /// Caption.
         /// </summary>
         public override Color ForeColor
         {
-            get { return a6; }
+            get { return foreColor; }
             set
             {
-                a6 = value;
+                foreColor = value;
                 this.Invalidate();
             }
         }
@@ -99,10 +91,10 @@ namespace VelbeTia
         /// </summary>
         public Color BackColor1
         {
-            get { return a1; }
+            get { return backColor1; }
             set
             {
-                a1 = value;
+                backColor1 = value;
                 this.Invalidate();
             }
         }
@@ -112,10 +104,10 @@ namespace VelbeTia
         /// </summary>
         public Color BackColorHover
         {
-            get { return a2; }
+            get { return backColorHover; }
             set
             {
-                a2 = value;
+                backColorHover = value;
                 this.Invalidate();
             }
         }
@@ -125,10 +117,10 @@ namespace VelbeTia
         /// </summary>
         public Color BackColorHover1
         {
-            get { return a3; }
+            get { return backColorHover1; }
             set
             {
-                a3 = value;
+                backColorHover1 = value;
                 this.Invalidate();
             }
         }
@@ -138,10 +130,10 @@ namespace VelbeTia
         /// </summary>
         public Color BackColorChecked
         {
-            get { return a4; }
+            get { return backColorChecked; }
             set
             {
-                a4 = value;
+                backColorChecked = value;
                 this.Invalidate();
             }
         }
@@ -151,10 +143,10 @@ namespace VelbeTia
         /// </summary>
         public Color BordersColor
         {
-            get { return a5; }
+            get { return bordersColor; }
             set
             {
-                a5 = value;
+                bordersColor = value;
                 this.Invalidate();
             }
         }
@@ -168,40 +160,40 @@ namespace VelbeTia
         /// </summary>
         public bool CornerTopLeft
         {
-            get { return ac_topLeft; }
+            get { return cornerTopLeft; }
             set
             {
-                ac_topLeft = value;
+                cornerTopLeft = value;
                 this.Invalidate();
             }
         }
 
         public bool CornerTopRight
         {
-            get { return ac_topRight; }
+            get { return cornerTopRight; }
             set
             {
-                ac_topRight = value;
+                cornerTopRight = value;
                 this.Invalidate();
             }
         }
 
         public bool CornerBottomLeft
         {
-            get { return ac_bottomLeft; }
+            get { return cornerBottomLeft; }
             set
             {
-                ac_bottomLeft = value;
+                cornerBottomLeft = value;
                 this.Invalidate();
             }
         }
 
         public bool CornerBottomRight
         {
-            get { return ac_bottomRight; }
+            get { return cornerBottomRight; }
             set
             {
-                ac_bottomRight = value;
+                cornerBottomRight = value;
                 this.Invalidate();
             }
         }
@@ -223,7 +215,7 @@ namespace VelbeTia
         }
 
         /// <summary>
-        /// Overridden so that the alignment is kept locally and applied only by Label_Material. The
+        /// Overridden so that the alignment is kept locally and applied only by Caption. The
         /// default is MiddleCenter.
         /// </summary>
         public override ContentAlignment TextAlign
@@ -251,7 +243,7 @@ namespace VelbeTia
 
             this.Appearance = Appearance.Button;
             this.FlatStyle = FlatStyle.Flat;
-            // The control starts unchecked, which also leaves mouse_down false, so the first paint
+            // The control starts unchecked, which also leaves isChecked false, so the first paint
             // uses the idle look.
             this.Checked = false;
             this.TabStop = false;
@@ -328,31 +320,29 @@ namespace VelbeTia
             // CheckBox painted.
             base.OnPaint(pevent);
 
-            // mouse_down mirrors Checked (see OnCheckStateChanged), so this branch follows the
-            // toggle state, not whether a mouse button is held. While checked, the hover look is
-            // never shown, even with the pointer over the control.
-            if (!mouse_down)
+            // While checked, the hover look is never shown, even with the pointer over the control.
+            if (!isChecked)
             {
                 if (mouse_over == false)
                 {
                     Normal(pevent.Graphics);
-                    outLineV2(pevent.Graphics);
+                    Border(pevent.Graphics);
                 }
                 else
                 {
                     Hover(pevent.Graphics);
-                    outLineV2(pevent.Graphics);
+                    Border(pevent.Graphics);
                 }
             }
             else
             {
-                Checked1(pevent.Graphics);
-                Checked2(pevent.Graphics);
+                CheckedFill(pevent.Graphics);
+                CheckedBorder(pevent.Graphics);
             }
 
             // The caption is drawn last so it sits on top of the fill and the border in every
             // state.
-            Label_Material(pevent.Graphics);
+            Caption(pevent.Graphics);
         }
 
         #region " States "
@@ -366,15 +356,15 @@ namespace VelbeTia
             // One pixel smaller than the client size, because a 1-pixel outline on a
             // Width-by-Height rectangle would put its right and bottom lines just outside the
             // control. Example: Width 100 gives x = 0..99. The fill uses the same rectangle so it
-            // lines up with the border drawn by outLineV2.
+            // lines up with the border drawn by Border.
             Rectangle rect_b = new Rectangle(0, 0, this.Width - 1, this.Height - 1);
 
             // The chain of ifs below turns the four corner flags into one RectangleEdgeFilter.
             // Every later test overrides the earlier ones, and each combination is tested, so the
             // final value is exactly the union of the enabled corners. With all four off it ends
-            // as None and the shape is drawn square. The same chain is repeated in outLineV2,
-            // Hover, Checked1 and Checked2, and all copies must stay in step or the fill and
-            // border corners will differ.
+            // as None and the shape is drawn square. The same chain is repeated in Border,
+            // Hover, CheckedFill and CheckedBorder, and all copies must stay in step or the fill
+            // and border corners will differ.
             RectangleEdgeFilter x = RectangleEdgeFilter.None;
             if (CornerTopLeft)
                 x = RectangleEdgeFilter.TopLeft;
@@ -467,7 +457,7 @@ namespace VelbeTia
                 // The gradient and the round corners
                 using (LinearGradientBrush brk_ba = new LinearGradientBrush(rect_b,
                        BackColor1, Color.FromArgb(85, 85, 85), 90.1F))
-                        RoundedRectangleHelper.FillRoundedRectangle(e, brk_ba, rect_b, CornerRadius, x);
+                        RoundedDrawing.GraphicsExtension.FillRoundedRectangle(e, brk_ba, rect_b, CornerRadius, x);
             }
         }
 
@@ -475,7 +465,7 @@ namespace VelbeTia
         /// Draws the 1-pixel border for the idle and hover states. It is called after the fill so
         /// the outline is not covered by it.
         /// </summary>
-        internal void outLineV2(Graphics e)
+        internal void Border(Graphics e)
         {
             // Must match the rectangle used by the fills (Width - 1 by Height - 1) so the border
             // follows the filled rounded shape exactly.
@@ -566,7 +556,7 @@ namespace VelbeTia
             // The pen is disposed after each paint. The border colour comes from BordersColor, so
             // a change to it shows on the next repaint.
             using (Pen pn = new Pen(BordersColor, 1))
-                RoundedRectangleHelper.DrawRoundedRectangle(e, pn, fullSize, CornerRadius, x);
+                RoundedDrawing.GraphicsExtension.DrawRoundedRectangle(e, pn, fullSize, CornerRadius, x);
         }
 
         /// <summary>
@@ -669,7 +659,7 @@ namespace VelbeTia
                 // so BackColorHover1 is the top colour and BackColorHover is the bottom.
                 using (LinearGradientBrush brk_ba = new LinearGradientBrush(rect_b,
                        BackColorHover1, BackColorHover, 90.1F))
-                    RoundedRectangleHelper.FillRoundedRectangle(e, brk_ba, rect_b, CornerRadius, x);
+                    RoundedDrawing.GraphicsExtension.FillRoundedRectangle(e, brk_ba, rect_b, CornerRadius, x);
               
             }
         }
@@ -678,7 +668,7 @@ namespace VelbeTia
         /// Pressed state fill. The rounded shape is a solid BackColorChecked over a square
         /// BackColor fill, with no gradient.
         /// </summary>
-        internal void Checked1(Graphics e)
+        internal void CheckedFill(Graphics e)
         {
             Rectangle rect_c = new Rectangle(-1, -1, this.Width + 1, this.Height + 1);
             Rectangle rect_b = new Rectangle(0, 0, this.Width - 1, this.Height - 1);
@@ -770,17 +760,17 @@ namespace VelbeTia
             using (Brush brk_ba = new SolidBrush(BackColorChecked))
             {
                 e.FillRectangle(brk_fo, rect_c);
-                RoundedRectangleHelper.FillRoundedRectangle(e, brk_ba, rect_b, CornerRadius, x);
+                RoundedDrawing.GraphicsExtension.FillRoundedRectangle(e, brk_ba, rect_b, CornerRadius, x);
             }
         }
 
         /// <summary>
-        /// Border for the pressed state. It uses the same BordersColor and rectangle as outLineV2,
+        /// Border for the pressed state. It uses the same BordersColor and rectangle as Border,
         /// so the outline does not shift when the button toggles.
         /// </summary>
-        internal void Checked2(Graphics e)
+        internal void CheckedBorder(Graphics e)
         {
-            Rectangle Checked2 = new Rectangle(0, 0, this.Width - 1, this.Height - 1);
+            Rectangle rect_b = new Rectangle(0, 0, this.Width - 1, this.Height - 1);
 
             RectangleEdgeFilter x = RectangleEdgeFilter.None;
             if (CornerTopLeft)
@@ -865,14 +855,14 @@ namespace VelbeTia
                 x = RectangleEdgeFilter.None;
 
             using (Pen pn_b = new Pen(BordersColor, 1))
-                RoundedRectangleHelper.DrawRoundedRectangle(e, pn_b, Checked2, CornerRadius, x);
+                RoundedDrawing.GraphicsExtension.DrawRoundedRectangle(e, pn_b, rect_b, CornerRadius, x);
         }
 
         /// <summary>
         /// Draws ButtonText, not the inherited Text property, inside a margin, using the alignment
         /// from TextAlign and the colour from ForeColor.
         /// </summary>
-        internal void Label_Material(Graphics e)
+        internal void Caption(Graphics e)
         {
             // GetStringFormat returns a new StringFormat on each call, and this block owns and
             // disposes it.
@@ -914,18 +904,18 @@ namespace VelbeTia
         }
 
         /// <summary>
-        /// Keeps mouse_down equal to Checked. It is set before the base call so any handler or
+        /// Keeps isChecked equal to Checked. It is set before the base call so any handler or
         /// repaint triggered from there already sees the new state.
         /// </summary>
         protected override void OnCheckStateChanged(EventArgs e)
         {
             if (Checked == true)
             {
-                mouse_down = true;
+                isChecked = true;
             }
             else
             {
-                mouse_down = false;
+                isChecked = false;
             }
             base.OnCheckStateChanged(e);
         }
