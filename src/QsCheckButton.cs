@@ -194,48 +194,45 @@ namespace VelbeTia
             if (CornerBottomRight == true)
             { Borders = RectangleEdgeFilter.BottomRight; }
 
-            // The integer casts produce the RectangleEdgeFilter value for each combination. What
-            // each number stands for is set by RectangleEdgeFilter, so keep these numbers in step
-            // with that type.
             if ((CornerTopLeft == true) && (CornerTopRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("3"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.TopRight; }
             if ((CornerTopLeft == true) && (CornerBottomLeft == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("5"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.BottomLeft; }
             if ((CornerTopLeft == true) && (CornerBottomRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("9"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.BottomRight; }
             if ((CornerTopRight == true) && (CornerBottomRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("10"); }
+            { Borders = RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomRight; }
             if ((CornerTopRight == true) && (CornerBottomLeft == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("6"); }
+            { Borders = RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomLeft; }
             if ((CornerBottomLeft == true) && (CornerBottomRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("12"); }
+            { Borders = RectangleEdgeFilter.BottomLeft | RectangleEdgeFilter.BottomRight; }
             if ((CornerTopLeft == true) && (CornerTopRight == true) && (CornerBottomRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("11"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomRight; }
             if ((CornerTopLeft == true) && (CornerTopRight == true) && (CornerBottomLeft == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("7"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomLeft; }
             if ((CornerTopLeft == true) && (CornerBottomRight == true) && (CornerBottomLeft == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("13"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.BottomLeft | RectangleEdgeFilter.BottomRight; }
             if ((CornerTopRight == true) && (CornerBottomRight == true) && (CornerBottomLeft == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("14"); }
+            { Borders = RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomLeft | RectangleEdgeFilter.BottomRight; }
 
             // These triples repeat the ones above in another order and assign the same values, so
             // they do not change the result.
             if ((CornerTopRight == true) && (CornerBottomLeft == true) && (CornerTopLeft == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("7"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomLeft; }
             if ((CornerTopRight == true) && (CornerTopLeft == true) && (CornerBottomRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("11"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomRight; }
             if ((CornerBottomRight == true) && (CornerBottomLeft == true) && (CornerTopLeft == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("13"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.BottomLeft | RectangleEdgeFilter.BottomRight; }
             if ((CornerBottomRight == true) && (CornerBottomLeft == true) && (CornerTopRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("14"); }
+            { Borders = RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomLeft | RectangleEdgeFilter.BottomRight; }
             if ((CornerBottomRight == true) && (CornerTopLeft == true) && (CornerTopRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("11"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomRight; }
             if ((CornerBottomLeft == true) && (CornerTopLeft == true) && (CornerTopRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("7"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomLeft; }
             if ((CornerBottomLeft == true) && (CornerTopRight == true) && (CornerBottomRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("14"); }
+            { Borders = RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomLeft | RectangleEdgeFilter.BottomRight; }
             if ((CornerBottomLeft == true) && (CornerTopLeft == true) && (CornerBottomRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("13"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.BottomLeft | RectangleEdgeFilter.BottomRight; }
             // Must stay after the triple checks, because all four flags being true also matches
             // every triple.
             if ((CornerBottomLeft == true) && (CornerTopLeft == true) && (CornerBottomRight == true) && (CornerTopRight == true))
@@ -276,42 +273,42 @@ namespace VelbeTia
             { Borders = RectangleEdgeFilter.BottomRight; }
 
             if ((CornerTopLeft == true) && (CornerTopRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("3"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.TopRight; }
             if ((CornerTopLeft == true) && (CornerBottomLeft == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("5"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.BottomLeft; }
             if ((CornerTopLeft == true) && (CornerBottomRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("9"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.BottomRight; }
             if ((CornerTopRight == true) && (CornerBottomRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("10"); }
+            { Borders = RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomRight; }
             if ((CornerTopRight == true) && (CornerBottomLeft == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("6"); }
+            { Borders = RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomLeft; }
             if ((CornerBottomLeft == true) && (CornerBottomRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("12"); }
+            { Borders = RectangleEdgeFilter.BottomLeft | RectangleEdgeFilter.BottomRight; }
             if ((CornerTopLeft == true) && (CornerTopRight == true) && (CornerBottomRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("11"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomRight; }
             if ((CornerTopLeft == true) && (CornerTopRight == true) && (CornerBottomLeft == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("7"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomLeft; }
             if ((CornerTopLeft == true) && (CornerBottomRight == true) && (CornerBottomLeft == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("13"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.BottomLeft | RectangleEdgeFilter.BottomRight; }
             if ((CornerTopRight == true) && (CornerBottomRight == true) && (CornerBottomLeft == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("14"); }
+            { Borders = RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomLeft | RectangleEdgeFilter.BottomRight; }
 
             if ((CornerTopRight == true) && (CornerBottomLeft == true) && (CornerTopLeft == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("7"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomLeft; }
             if ((CornerTopRight == true) && (CornerTopLeft == true) && (CornerBottomRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("11"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomRight; }
             if ((CornerBottomRight == true) && (CornerBottomLeft == true) && (CornerTopLeft == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("13"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.BottomLeft | RectangleEdgeFilter.BottomRight; }
             if ((CornerBottomRight == true) && (CornerBottomLeft == true) && (CornerTopRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("14"); }
+            { Borders = RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomLeft | RectangleEdgeFilter.BottomRight; }
             if ((CornerBottomRight == true) && (CornerTopLeft == true) && (CornerTopRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("11"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomRight; }
             if ((CornerBottomLeft == true) && (CornerTopLeft == true) && (CornerTopRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("7"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomLeft; }
             if ((CornerBottomLeft == true) && (CornerTopRight == true) && (CornerBottomRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("14"); }
+            { Borders = RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomLeft | RectangleEdgeFilter.BottomRight; }
             if ((CornerBottomLeft == true) && (CornerTopLeft == true) && (CornerBottomRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("13"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.BottomLeft | RectangleEdgeFilter.BottomRight; }
             if ((CornerBottomLeft == true) && (CornerTopLeft == true) && (CornerBottomRight == true) && (CornerTopRight == true))
             { Borders = RectangleEdgeFilter.All; }
 
@@ -342,42 +339,42 @@ namespace VelbeTia
             { Borders = RectangleEdgeFilter.BottomRight; }
 
             if ((CornerTopLeft == true) && (CornerTopRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("3"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.TopRight; }
             if ((CornerTopLeft == true) && (CornerBottomLeft == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("5"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.BottomLeft; }
             if ((CornerTopLeft == true) && (CornerBottomRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("9"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.BottomRight; }
             if ((CornerTopRight == true) && (CornerBottomRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("10"); }
+            { Borders = RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomRight; }
             if ((CornerTopRight == true) && (CornerBottomLeft == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("6"); }
+            { Borders = RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomLeft; }
             if ((CornerBottomLeft == true) && (CornerBottomRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("12"); }
+            { Borders = RectangleEdgeFilter.BottomLeft | RectangleEdgeFilter.BottomRight; }
             if ((CornerTopLeft == true) && (CornerTopRight == true) && (CornerBottomRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("11"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomRight; }
             if ((CornerTopLeft == true) && (CornerTopRight == true) && (CornerBottomLeft == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("7"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomLeft; }
             if ((CornerTopLeft == true) && (CornerBottomRight == true) && (CornerBottomLeft == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("13"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.BottomLeft | RectangleEdgeFilter.BottomRight; }
             if ((CornerTopRight == true) && (CornerBottomRight == true) && (CornerBottomLeft == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("14"); }
+            { Borders = RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomLeft | RectangleEdgeFilter.BottomRight; }
 
             if ((CornerTopRight == true) && (CornerBottomLeft == true) && (CornerTopLeft == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("7"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomLeft; }
             if ((CornerTopRight == true) && (CornerTopLeft == true) && (CornerBottomRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("11"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomRight; }
             if ((CornerBottomRight == true) && (CornerBottomLeft == true) && (CornerTopLeft == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("13"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.BottomLeft | RectangleEdgeFilter.BottomRight; }
             if ((CornerBottomRight == true) && (CornerBottomLeft == true) && (CornerTopRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("14"); }
+            { Borders = RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomLeft | RectangleEdgeFilter.BottomRight; }
             if ((CornerBottomRight == true) && (CornerTopLeft == true) && (CornerTopRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("11"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomRight; }
             if ((CornerBottomLeft == true) && (CornerTopLeft == true) && (CornerTopRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("7"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomLeft; }
             if ((CornerBottomLeft == true) && (CornerTopRight == true) && (CornerBottomRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("14"); }
+            { Borders = RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomLeft | RectangleEdgeFilter.BottomRight; }
             if ((CornerBottomLeft == true) && (CornerTopLeft == true) && (CornerBottomRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("13"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.BottomLeft | RectangleEdgeFilter.BottomRight; }
             if ((CornerBottomLeft == true) && (CornerTopLeft == true) && (CornerBottomRight == true) && (CornerTopRight == true))
             { Borders = RectangleEdgeFilter.All; }
 
@@ -411,42 +408,42 @@ namespace VelbeTia
             { Borders = RectangleEdgeFilter.BottomRight; }
 
             if ((CornerTopLeft == true) && (CornerTopRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("3"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.TopRight; }
             if ((CornerTopLeft == true) && (CornerBottomLeft == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("5"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.BottomLeft; }
             if ((CornerTopLeft == true) && (CornerBottomRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("9"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.BottomRight; }
             if ((CornerTopRight == true) && (CornerBottomRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("10"); }
+            { Borders = RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomRight; }
             if ((CornerTopRight == true) && (CornerBottomLeft == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("6"); }
+            { Borders = RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomLeft; }
             if ((CornerBottomLeft == true) && (CornerBottomRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("12"); }
+            { Borders = RectangleEdgeFilter.BottomLeft | RectangleEdgeFilter.BottomRight; }
             if ((CornerTopLeft == true) && (CornerTopRight == true) && (CornerBottomRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("11"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomRight; }
             if ((CornerTopLeft == true) && (CornerTopRight == true) && (CornerBottomLeft == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("7"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomLeft; }
             if ((CornerTopLeft == true) && (CornerBottomRight == true) && (CornerBottomLeft == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("13"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.BottomLeft | RectangleEdgeFilter.BottomRight; }
             if ((CornerTopRight == true) && (CornerBottomRight == true) && (CornerBottomLeft == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("14"); }
+            { Borders = RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomLeft | RectangleEdgeFilter.BottomRight; }
 
             if ((CornerTopRight == true) && (CornerBottomLeft == true) && (CornerTopLeft == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("7"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomLeft; }
             if ((CornerTopRight == true) && (CornerTopLeft == true) && (CornerBottomRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("11"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomRight; }
             if ((CornerBottomRight == true) && (CornerBottomLeft == true) && (CornerTopLeft == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("13"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.BottomLeft | RectangleEdgeFilter.BottomRight; }
             if ((CornerBottomRight == true) && (CornerBottomLeft == true) && (CornerTopRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("14"); }
+            { Borders = RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomLeft | RectangleEdgeFilter.BottomRight; }
             if ((CornerBottomRight == true) && (CornerTopLeft == true) && (CornerTopRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("11"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomRight; }
             if ((CornerBottomLeft == true) && (CornerTopLeft == true) && (CornerTopRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("7"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomLeft; }
             if ((CornerBottomLeft == true) && (CornerTopRight == true) && (CornerBottomRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("14"); }
+            { Borders = RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomLeft | RectangleEdgeFilter.BottomRight; }
             if ((CornerBottomLeft == true) && (CornerTopLeft == true) && (CornerBottomRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("13"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.BottomLeft | RectangleEdgeFilter.BottomRight; }
             if ((CornerBottomLeft == true) && (CornerTopLeft == true) && (CornerBottomRight == true) && (CornerTopRight == true))
             { Borders = RectangleEdgeFilter.All; }
 
@@ -482,42 +479,42 @@ namespace VelbeTia
             { Borders = RectangleEdgeFilter.BottomRight; }
 
             if ((CornerTopLeft == true) && (CornerTopRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("3"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.TopRight; }
             if ((CornerTopLeft == true) && (CornerBottomLeft == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("5"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.BottomLeft; }
             if ((CornerTopLeft == true) && (CornerBottomRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("9"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.BottomRight; }
             if ((CornerTopRight == true) && (CornerBottomRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("10"); }
+            { Borders = RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomRight; }
             if ((CornerTopRight == true) && (CornerBottomLeft == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("6"); }
+            { Borders = RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomLeft; }
             if ((CornerBottomLeft == true) && (CornerBottomRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("12"); }
+            { Borders = RectangleEdgeFilter.BottomLeft | RectangleEdgeFilter.BottomRight; }
             if ((CornerTopLeft == true) && (CornerTopRight == true) && (CornerBottomRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("11"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomRight; }
             if ((CornerTopLeft == true) && (CornerTopRight == true) && (CornerBottomLeft == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("7"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomLeft; }
             if ((CornerTopLeft == true) && (CornerBottomRight == true) && (CornerBottomLeft == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("13"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.BottomLeft | RectangleEdgeFilter.BottomRight; }
             if ((CornerTopRight == true) && (CornerBottomRight == true) && (CornerBottomLeft == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("14"); }
+            { Borders = RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomLeft | RectangleEdgeFilter.BottomRight; }
 
             if ((CornerTopRight == true) && (CornerBottomLeft == true) && (CornerTopLeft == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("7"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomLeft; }
             if ((CornerTopRight == true) && (CornerTopLeft == true) && (CornerBottomRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("11"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomRight; }
             if ((CornerBottomRight == true) && (CornerBottomLeft == true) && (CornerTopLeft == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("13"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.BottomLeft | RectangleEdgeFilter.BottomRight; }
             if ((CornerBottomRight == true) && (CornerBottomLeft == true) && (CornerTopRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("14"); }
+            { Borders = RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomLeft | RectangleEdgeFilter.BottomRight; }
             if ((CornerBottomRight == true) && (CornerTopLeft == true) && (CornerTopRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("11"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomRight; }
             if ((CornerBottomLeft == true) && (CornerTopLeft == true) && (CornerTopRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("7"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomLeft; }
             if ((CornerBottomLeft == true) && (CornerTopRight == true) && (CornerBottomRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("14"); }
+            { Borders = RectangleEdgeFilter.TopRight | RectangleEdgeFilter.BottomLeft | RectangleEdgeFilter.BottomRight; }
             if ((CornerBottomLeft == true) && (CornerTopLeft == true) && (CornerBottomRight == true))
-            { Borders = (RectangleEdgeFilter)Convert.ToInt32("13"); }
+            { Borders = RectangleEdgeFilter.TopLeft | RectangleEdgeFilter.BottomLeft | RectangleEdgeFilter.BottomRight; }
             if ((CornerBottomLeft == true) && (CornerTopLeft == true) && (CornerBottomRight == true) && (CornerTopRight == true))
             { Borders = RectangleEdgeFilter.All; }
 
