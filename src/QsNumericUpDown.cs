@@ -8,7 +8,7 @@ namespace VelbeTia
 	{
 		private const string DisabledTextFontName = "DISABLED_TEXT_FONT";
 
-		private QsNumTextBox texbox;
+		private QsNumTextBox textBox;
 
 		private QsSpinButton btup;
 
@@ -48,7 +48,7 @@ namespace VelbeTia
 			{
 				this.value = value;
 				// Not clamped to Minimum or Maximum; the Text write also re-parses into value.
-				this.texbox.Text = Convert.ToString(this.value);
+				this.textBox.Text = Convert.ToString(this.value);
 			}
 		}
 
@@ -97,13 +97,13 @@ namespace VelbeTia
 			set
 			{
 				this.fieldWidth = value;
-				this.texbox.Width = this.fieldWidth;
+				this.textBox.Width = this.fieldWidth;
 				// 20 for the glyph column, then field, button and 5 of margin: the defaults give
 				// 20 + 50 + 15 + 5 = 90.
 				base.Width = 20 + this.fieldWidth + this.btup.Width + 5;
 				// Centres the button pair on the box: with height 16 and buttons 10 high, (16 -
 				// 20) / 2 + 5 = 3, so the down button sits at 13.
-				this.btup.Location = new Point(this.fieldWidth + 24, (this.texbox.Height - 2 * this.btup.Height) / 2 + 5);
+				this.btup.Location = new Point(this.fieldWidth + 24, (this.textBox.Height - 2 * this.btup.Height) / 2 + 5);
 				this.btdown.Location = new Point(this.fieldWidth + 24, this.btup.Height + this.btup.Location.Y);
 				base.Invalidate();
 			}
@@ -118,7 +118,7 @@ namespace VelbeTia
 			set
 			{
 				this.allowNegative = value;
-				this.texbox.HasNegatives = this.allowNegative;
+				this.textBox.HasNegatives = this.allowNegative;
 			}
 		}
 
@@ -131,7 +131,7 @@ namespace VelbeTia
 			set
 			{
 				this.decNumbers = value;
-				this.texbox.DecimalNumbers = this.decNumbers;
+				this.textBox.DecimalNumbers = this.decNumbers;
 			}
 		}
 
@@ -183,7 +183,7 @@ namespace VelbeTia
 			set
 			{
 				this.textColor = value;
-				this.texbox.ForeColor = this.textColor;
+				this.textBox.ForeColor = this.textColor;
 				base.Invalidate();
 			}
 		}
@@ -212,25 +212,25 @@ namespace VelbeTia
 			this.borderColorSide = Color.FromArgb(74, 74, 74);
 			this.borderColorBottom = Color.FromArgb(82, 82, 82);
 			this.textColor = Color.FromArgb(201, 201, 201);
-			this.texbox = new QsNumTextBox();
-			this.texbox.Location = new Point(21, 4);
-			this.texbox.Size = new Size(this.FieldWidth, 16);
-			this.texbox.TextChanged += this.texbox_TextChanged;
-			this.texbox.KeyDown += this.texbox_KeyDown;
+			this.textBox = new QsNumTextBox();
+			this.textBox.Location = new Point(21, 4);
+			this.textBox.Size = new Size(this.FieldWidth, 16);
+			this.textBox.TextChanged += this.textBox_TextChanged;
+			this.textBox.KeyDown += this.textBox_KeyDown;
 			this.btup = new QsSpinButton();
 			this.btup.Size = new Size(15, 10);
 			this.btup.BtDown = false;
 			this.btup.TabStop = false;
-			this.btup.MouseDown += this.TwowaysBtnClick;
+			this.btup.MouseDown += this.spinButton_MouseDown;
 			this.btdown = new QsSpinButton();
 			this.btdown.Size = new Size(15, 10);
 			this.btdown.BtDown = true;
 			this.btdown.TabStop = false;
-			this.btdown.MouseDown += this.TwowaysBtnClick;
+			this.btdown.MouseDown += this.spinButton_MouseDown;
 			base.Height = 22;
 			base.Controls.AddRange(new Control[]
 			{
-				this.texbox,
+				this.textBox,
 				this.btup,
 				this.btdown
 			});
@@ -241,7 +241,7 @@ namespace VelbeTia
 			base.OnPaint(e);
 			this.PaintBackground(e.Graphics);
 			this.PaintBorder(e.Graphics);
-			this.PaintTexbox(e.Graphics);
+			this.PaintTextBox(e.Graphics);
 			this.PaintGlyph(e.Graphics);
 		}
 
@@ -285,9 +285,9 @@ namespace VelbeTia
 			}
 		}
 
-		internal void PaintTexbox(Graphics g)
+		internal void PaintTextBox(Graphics g)
 		{
-			Rectangle rect = new Rectangle(this.texbox.Location.X, this.texbox.Location.Y, this.texbox.Width, this.texbox.Height);
+			Rectangle rect = new Rectangle(this.textBox.Location.X, this.textBox.Location.Y, this.textBox.Width, this.textBox.Height);
 			if (!this.Enabled)
 			{
 				g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
@@ -315,19 +315,19 @@ namespace VelbeTia
 			base.OnEnabledChanged(e);
 			if (!this.Enabled)
 			{
-				// The hidden box lets PaintTexbox's greyed text show through.
-				this.texbox.Visible = false;
+				// The hidden box lets PaintTextBox's greyed text show through.
+				this.textBox.Visible = false;
 				return;
 			}
-			this.texbox.Visible = true;
+			this.textBox.Visible = true;
 		}
 
-		private void texbox_TextChanged(object sender, EventArgs e)
+		private void textBox_TextChanged(object sender, EventArgs e)
 		{
-			string text = this.texbox.Text;
+			string text = this.textBox.Text;
 			// A lone minus or separator, as a number is begun, leaves value as it was.
 			double number;
-			if (this.texbox.Text == string.Empty)
+			if (this.textBox.Text == string.Empty)
 			{
 				this.value = 0f;
 			}
@@ -341,14 +341,14 @@ namespace VelbeTia
 			{
 				using (Graphics g = this.CreateGraphics())
 				{
-					this.PaintTexbox(g);
+					this.PaintTextBox(g);
 				}
 			}
 			// Raises this panel's own TextChanged so subscribers see edits made in the inner box.
 			base.OnTextChanged(e);
 		}
 
-		private void TwowaysBtnClick(object sender, MouseEventArgs e)
+		private void spinButton_MouseDown(object sender, MouseEventArgs e)
 		{
 			Button button = (Button)sender;
 			if (button == this.btup)
@@ -375,15 +375,15 @@ namespace VelbeTia
 					this.value = Math.Max(this.value - this.increment, this.minimum);
 				}
 			}
-			// Setting Text raises texbox_TextChanged, which parses the string back into value, so
+			// Setting Text raises textBox_TextChanged, which parses the string back into value, so
 			// value always ends up as the parsed form of Convert.ToString.
-			this.texbox.Text = Convert.ToString(this.value);
+			this.textBox.Text = Convert.ToString(this.value);
 			base.OnMouseDown(e);
 		}
 
-		private void texbox_KeyDown(object sender, KeyEventArgs e)
+		private void textBox_KeyDown(object sender, KeyEventArgs e)
 		{
-			string text = this.texbox.Text;
+			string text = this.textBox.Text;
 			// KeyDown fires before the key's character reaches the box, so this parses the text as
 			// it was before the keystroke; empty text leaves value unchanged here, unlike
 			// TextChanged, and so does a lone minus or separator.
