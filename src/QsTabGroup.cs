@@ -129,13 +129,12 @@ namespace VelbeTia
                 // NoClip lets text larger than the 18 pixel strip still show instead of being cut
                 // off at the strip's edges.
                 sf.FormatFlags = System.Drawing.StringFormatFlags.NoClip;
-                System.Drawing.Rectangle rf = new System.Drawing.Rectangle(rCap.Left, rCap.Top, rCap.Width, rCap.Height);
                 using (System.Drawing.Font fn = new System.Drawing.Font("Tahoma", TextSize, System.Drawing.GraphicsUnit.Pixel))
                 {
                     // An empty caption draws nothing; a null caption also fails this test and is
                     // passed to DrawString.
                     if (CaptionText != "")
-                        g.DrawString(CaptionText, fn, brFore, rf, sf);
+                        g.DrawString(CaptionText, fn, brFore, rCap, sf);
                 }
             }
         }

@@ -67,9 +67,7 @@ namespace VelbeTia
             // painting keeps the caller's clip, and is then disposed.
             using (Region regiaoGlobal = e.Clip)
             {
-                Rectangle recsDrawRec = new Rectangle(toda_a_area.Left, toda_a_area.Top, toda_a_area.Width, toda_a_area.Height);
-
-                e.SetClip(recsDrawRec);
+                e.SetClip(toda_a_area);
                 {
                     // With no tab pages nothing is drawn after the background, and no page border
                     // appears.
