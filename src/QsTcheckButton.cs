@@ -73,7 +73,7 @@ namespace VelbeTia
         }
 
         /// <summary>
-        /// Kept in a field of this class, like BackColor. It is used only as the caption colour in
+        /// Kept in a field of this class, like BackColor. It is used only as the text colour in
         /// Caption.
         /// </summary>
         public override Color ForeColor
